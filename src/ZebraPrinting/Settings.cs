@@ -1,0 +1,110 @@
+using System;
+using System.Net.NetworkInformation;
+using System.Windows.Forms;
+using App;
+
+namespace ZebraPrinting
+{
+    public partial class Settings : Form
+    {
+        public Settings()
+        {
+            this.InitializeComponent();
+        }
+
+        private void Settings_Load(object sender, EventArgs e)
+        {
+            this.txtImagePath.Text = Program.Settings.GetImagePath();
+            this.txtMachinePath.Text = Program.Settings.GetMachinePath();
+            this.txtTemplatePath.Text = Program.Settings.GetTemplatePath();
+            TextBox textBox = this.txtPrinterPort;
+            // The int cast here and the uint cast on save undo each other, so any stored value
+            // survives a load and save unchanged.
+            int num = (int)Program.Settings.GetPrinterPort();
+            textBox.Text = num.ToString();
+            this.txtPrinterIP.Text = Program.Settings.GetPrinterIP();
+            TextBox textBox2 = this.txtTimeout;
+            num = (int)Program.Settings.GetTimeout();
+            textBox2.Text = num.ToString();
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            Program.Settings.SetImagePath(this.txtImagePath.Text);
+            Program.Settings.SetMachinePath(this.txtMachinePath.Text);
+            Program.Settings.SetTemplatePath(this.txtTemplatePath.Text);
+            // Convert.ToInt32 throws on empty or non-numeric text, so Save and Close are skipped
+            // and the form stays open. A negative number wraps, e.g. -1 is stored as 4294967295.
+            Program.Settings.SetPrinterPort((uint)Convert.ToInt32(this.txtPrinterPort.Text));
+            Program.Settings.SetPrinterIP(this.txtPrinterIP.Text);
+            // If this conversion throws, the setters above have already changed Program.Settings,
+            // but nothing is saved.
+            Program.Settings.SetTimeout((uint)Convert.ToInt32(this.txtTimeout.Text));
+            Program.Settings.Save();
+            base.Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            base.Close();
+        }
+
+        private void btnBrowseImage_Click(object sender, EventArgs e)
+        {
+            // All three browse buttons share one dialog, so the root and start folder are reset
+            // from this field each time.
+            this.folderBrowserDialog.RootFolder = Environment.SpecialFolder.MyComputer;
+            this.folderBrowserDialog.SelectedPath = this.txtImagePath.Text;
+            if (this.folderBrowserDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            this.txtImagePath.Text = this.folderBrowserDialog.SelectedPath;
+        }
+
+        private void btnBrowseTemplate_Click(object sender, EventArgs e)
+        {
+            this.folderBrowserDialog.RootFolder = Environment.SpecialFolder.MyComputer;
+            this.folderBrowserDialog.SelectedPath = this.txtTemplatePath.Text;
+            if (this.folderBrowserDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            this.txtTemplatePath.Text = this.folderBrowserDialog.SelectedPath;
+        }
+
+        private void btnBrowseMachine_Click(object sender, EventArgs e)
+        {
+            this.folderBrowserDialog.RootFolder = Environment.SpecialFolder.MyComputer;
+            this.folderBrowserDialog.SelectedPath = this.txtMachinePath.Text;
+            if (this.folderBrowserDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            this.txtMachinePath.Text = this.folderBrowserDialog.SelectedPath;
+        }
+
+        private void btnPing_Click(object sender, EventArgs e)
+        {
+            Ping ping = new Ping();
+            try
+            {
+                // The timeout comes from the blob, not from txtTimeout. An empty or unresolvable
+                // address throws and is reported below.
+                PingReply pingReply = ping.Send(this.txtPrinterIP.Text, BlobReader.ReadInt32(1468));
+                if (pingReply.Status == IPStatus.Success)
+                {
+                    MessageBox.Show("Success", BlobStringReader.ReadString(3693));
+                }
+                else
+                {
+                    MessageBox.Show("Error : " + pingReply.Status.ToString(), BlobStringReader.ReadString(3693));
+                }
+            }
+            catch (Exception e2)
+            {
+                MessageBox.Show("Error : " + e2.Message, BlobStringReader.ReadString(3693));
+            }
+        }
+    }
+}
