@@ -230,8 +230,8 @@ namespace FenbeTra
 				cycleCnt = 0;
 				// receiveTimeout also caps the whole receive loop, even while data is still
 				// arriving.
-				timeoutTimer.RestartTimer(Convert.ToUInt32(receiveTimeout));
-				while ((!rcvDone) && (!timeoutTimer.expired))
+				timeoutTimer.TimeOutMS = Convert.ToUInt32(receiveTimeout);
+				while ((!rcvDone) && (!timeoutTimer.Expired))
 				{
 					// Only reads once more than 10 bytes are waiting. A reply of 10 bytes or fewer
 					// is never read, so the loop runs until timeoutTimer expires and returns true
@@ -350,8 +350,8 @@ namespace FenbeTra
 				Array.Clear(receiveData, 0, receiveData.Length);
 				rcvDone = false;
 				cycleCnt = 0;
-				timeoutTimer.RestartTimer(Convert.ToUInt32(receiveTimeout));
-				while (!rcvDone && !timeoutTimer.expired)
+				timeoutTimer.TimeOutMS = Convert.ToUInt32(receiveTimeout);
+				while (!rcvDone && !timeoutTimer.Expired)
 				{
 					// Unlike the text overload, any single waiting byte is read.
 					if (Socket1.Available > 0)
