@@ -20,9 +20,9 @@ namespace FenbeTra
             set
             {
                 TimerStartTime = DateTime.Now;
-                // The deadline is the current Millisecond component (0–999) plus value times the
-                // factor at offset 0, e.g. 400 + 50 × 2 = 500.
-                TimeoutTime = (ulong) ((ulong)TimerStartTime.Millisecond + value * (ulong)BlobReader.ReadInt32(0));
+                // The deadline is the current time in whole milliseconds plus value times the
+                // factor at offset 0.
+                TimeoutTime = (ulong) ((ulong)(TimerStartTime.Ticks / TimeSpan.TicksPerMillisecond) + value * (ulong)BlobReader.ReadInt32(0));
                 unknownFlag = BlobReader.ReadInt32(4) != 0;
             }
             get { return TimeoutTime; }
@@ -33,7 +33,7 @@ namespace FenbeTra
             get
             {
                 TimerStartTime = DateTime.Now;
-                if ((ulong) TimerStartTime.Millisecond > TimeoutTime)
+                if ((ulong) (TimerStartTime.Ticks / TimeSpan.TicksPerMillisecond) > TimeoutTime)
                 {
                     // Of all polls, only an expired one changes TimerActive.
                     unknownFlag = BlobReader.ReadInt32(8) != 0;

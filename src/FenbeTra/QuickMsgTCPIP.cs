@@ -137,6 +137,7 @@ namespace FenbeTra
 				}
 			}
 			catch { }
+			pingSender.Dispose();
 			return isOnline;
 		}
 		public string GetMyIPAddress()
@@ -198,6 +199,7 @@ namespace FenbeTra
 			catch (SocketException ex)
 			{
 				errorMsg = "ExchangeWithHost: " + ex.Message;
+				Socket1.Close();
 				return false;
 			}
 
@@ -233,10 +235,7 @@ namespace FenbeTra
 				timeoutTimer.TimeOutMS = Convert.ToUInt32(receiveTimeout);
 				while ((!rcvDone) && (!timeoutTimer.Expired))
 				{
-					// Only reads once more than 10 bytes are waiting. A reply of 10 bytes or fewer
-					// is never read, so the loop runs until timeoutTimer expires and returns true
-					// with an empty string.
-					if (Socket1.Available > 10)
+					if (Socket1.Available > 0)
 					{
 						// Limits each read to the space left, so receiveData never overflows. When
 						// it fills, rcvDone stops the loop before room can reach 0.
@@ -325,6 +324,7 @@ namespace FenbeTra
 			catch (SocketException ex)
 			{
 				errorMsg = "ExchangeWithHost: " + ex.Message;
+				Socket1.Close();
 				return false;
 			}
 
@@ -353,7 +353,6 @@ namespace FenbeTra
 				timeoutTimer.TimeOutMS = Convert.ToUInt32(receiveTimeout);
 				while (!rcvDone && !timeoutTimer.Expired)
 				{
-					// Unlike the text overload, any single waiting byte is read.
 					if (Socket1.Available > 0)
 					{
 						int room = Math.Min(rcv_data_buffer.Length, receiveData.Length - bytesReceived);

@@ -18,8 +18,7 @@ namespace ZebraPrinting
             this.txtMachinePath.Text = Program.Settings.GetMachinePath();
             this.txtTemplatePath.Text = Program.Settings.GetTemplatePath();
             TextBox textBox = this.txtPrinterPort;
-            // The int cast here and the uint cast on save undo each other, so any stored value
-            // survives a load and save unchanged.
+            // A stored value above int.MaxValue shows here as a negative number, which Save refuses.
             int num = (int)Program.Settings.GetPrinterPort();
             textBox.Text = num.ToString();
             this.txtPrinterIP.Text = Program.Settings.GetPrinterIP();
@@ -30,16 +29,18 @@ namespace ZebraPrinting
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            uint port, timeout;
+            if (!uint.TryParse(this.txtPrinterPort.Text, out port) || !uint.TryParse(this.txtTimeout.Text, out timeout))
+            {
+                MessageBox.Show("Error : the printer port and the timeout must be whole numbers of 0 or more.", this.Text);
+                return;
+            }
             Program.Settings.SetImagePath(this.txtImagePath.Text);
             Program.Settings.SetMachinePath(this.txtMachinePath.Text);
             Program.Settings.SetTemplatePath(this.txtTemplatePath.Text);
-            // Convert.ToInt32 throws on empty or non-numeric text, so Save and Close are skipped
-            // and the form stays open. A negative number wraps, e.g. -1 is stored as 4294967295.
-            Program.Settings.SetPrinterPort((uint)Convert.ToInt32(this.txtPrinterPort.Text));
+            Program.Settings.SetPrinterPort(port);
             Program.Settings.SetPrinterIP(this.txtPrinterIP.Text);
-            // If this conversion throws, the setters above have already changed Program.Settings,
-            // but nothing is saved.
-            Program.Settings.SetTimeout((uint)Convert.ToInt32(this.txtTimeout.Text));
+            Program.Settings.SetTimeout(timeout);
             Program.Settings.Save();
             base.Close();
         }
@@ -104,6 +105,10 @@ namespace ZebraPrinting
             catch (Exception e2)
             {
                 MessageBox.Show("Error : " + e2.Message, BlobStringReader.ReadString(3693));
+            }
+            finally
+            {
+                ping.Dispose();
             }
         }
     }

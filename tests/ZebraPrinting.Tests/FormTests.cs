@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using App;
 using Configuration;
@@ -55,17 +54,34 @@ namespace ZebraPrinting.Tests
         }
 
         [Fact]
-        public void PortThatIsNotANumberSavesNothing()
+        public void PortOrTimeoutThatIsNotAWholeNumberIsRefusedAndChangesNothing()
         {
             string shipped = File.ReadAllText(settingsFile);
+            string imagePath = Program.Settings.GetImagePath();
+            int messages = 0;
             using (Settings dialog = new Settings())
+            using (Timer answer = new Timer { Interval = 100 })
             {
+                // Closes the modal message box that Save shows.
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList())
+                    {
+                        messages++;
+                        box.Close();
+                    }
+                };
+                answer.Start();
                 Call(dialog, "Settings_Load");
                 Get<TextBox>(dialog, "txtImagePath").Text = "Out";
                 Get<TextBox>(dialog, "txtPrinterPort").Text = "printer";
-                TargetInvocationException thrown = Assert.Throws<TargetInvocationException>(() => Call(dialog, "btnSave_Click"));
-                Assert.IsType<FormatException>(thrown.InnerException);
+                Call(dialog, "btnSave_Click");
+                Get<TextBox>(dialog, "txtPrinterPort").Text = "9100";
+                Get<TextBox>(dialog, "txtTimeout").Text = "-1";
+                Call(dialog, "btnSave_Click");
             }
+            Assert.Equal(2, messages);
+            Assert.Equal(imagePath, Program.Settings.GetImagePath());
             Assert.Equal(shipped, File.ReadAllText(settingsFile));
         }
 

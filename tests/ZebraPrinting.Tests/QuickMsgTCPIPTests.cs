@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Threading.Tasks;
 using FenbeTra;
 using Xunit;
 
@@ -8,14 +9,16 @@ namespace ZebraPrinting.Tests
     public class QuickMsgTCPIPTests
     {
         [Fact]
-        public void TextExchangeSendsTheCommandAndReturnsTheReply()
+        public async Task TextExchangeSendsTheCommandAndReturnsAShortReply()
         {
-            using (LoopbackPrinter host = new LoopbackPrinter(LoopbackPrinter.HostStatus))
+            using (LoopbackPrinter host = new LoopbackPrinter(Encoding.ASCII.GetBytes("OK\r\n")))
             {
                 QuickMsgTCPIP link = new QuickMsgTCPIP { RemoteHostIP = "127.0.0.1", RemoteHostPort = host.Port };
                 string reply = null;
-                Assert.True(link.ExchangeWithHost("~HS", ref reply));
-                Assert.Equal(Encoding.ASCII.GetString(LoopbackPrinter.HostStatus), reply);
+                Task<bool> exchange = Task.Run(() => link.ExchangeWithHost("~HS", ref reply));
+                Assert.Same(exchange, await Task.WhenAny(exchange, Task.Delay(10000)));
+                Assert.True(await exchange);
+                Assert.Equal("OK\r\n", reply);
                 Assert.Equal("~HS", Encoding.ASCII.GetString(host.Received()));
             }
         }
