@@ -77,7 +77,7 @@ namespace ZebraPrinting.Tests
                 Get<TextBox>(dialog, "txtPrinterPort").Text = "printer";
                 Call(dialog, "btnSave_Click");
                 Get<TextBox>(dialog, "txtPrinterPort").Text = "9100";
-                Get<TextBox>(dialog, "txtTimeout").Text = "-1";
+                Get<TextBox>(dialog, "txtTimeout").Text = "";
                 Call(dialog, "btnSave_Click");
             }
             Assert.Equal(2, messages);
