@@ -7,7 +7,7 @@ namespace FenbeTra
     {
         private ulong TimeoutTime;
         private DateTime TimerStartTime;
-        private bool unknownFlag;
+        private bool timerActive;
         public MilliSecondTimer()
         {
             TimerStartTime = new DateTime();
@@ -22,8 +22,8 @@ namespace FenbeTra
                 TimerStartTime = DateTime.Now;
                 // The deadline is the current time in whole milliseconds plus value times the
                 // factor at offset 0.
-                TimeoutTime = (ulong) ((ulong)(TimerStartTime.Ticks / TimeSpan.TicksPerMillisecond) + value * (ulong)BlobReader.ReadInt32(0));
-                unknownFlag = BlobReader.ReadInt32(4) != 0;
+                TimeoutTime = (ulong)(TimerStartTime.Ticks / TimeSpan.TicksPerMillisecond) + value * (ulong)BlobReader.ReadInt32(0);
+                timerActive = BlobReader.ReadInt32(4) != 0;
             }
             get { return TimeoutTime; }
         } // Given MilliSecond value TimeOut will be expired x MilliSeconds from the time that was set.
@@ -36,7 +36,7 @@ namespace FenbeTra
                 if ((ulong) (TimerStartTime.Ticks / TimeSpan.TicksPerMillisecond) > TimeoutTime)
                 {
                     // Of all polls, only an expired one changes TimerActive.
-                    unknownFlag = BlobReader.ReadInt32(8) != 0;
+                    timerActive = BlobReader.ReadInt32(8) != 0;
                     return BlobReader.ReadInt32(12) != 0;
                 }
                 else
@@ -46,8 +46,8 @@ namespace FenbeTra
 
         public bool TimerActive // As Property
         {
-            get { return unknownFlag; }
-            set { unknownFlag = value; }
+            get { return timerActive; }
+            set { timerActive = value; }
         } // Getter used to check whether there has been a terminal timeout
     }
 }
