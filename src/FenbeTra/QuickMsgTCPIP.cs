@@ -28,11 +28,10 @@ namespace FenbeTra
 		private string remoteIP;
 		private string errorMsg;
 
-		Socket Socket1;
+		Socket hostSocket;
 		private const int MAXPORT = 65535;
 		private readonly byte[] receiveData = new byte[10 * 1024]; //buffer for storing data we recv
 		private readonly byte[] rcv_data_buffer = new byte[512]; //buffer for storing data we recv
-		private readonly char[] rcv_str_buffer = new char[10 * 1024];
 
 		/// <summary>
 		/// Matches the length of rcv_data_buffer.
@@ -41,7 +40,7 @@ namespace FenbeTra
 		{
 			get
 			{
-				return 512;
+				return rcv_data_buffer.Length;
 			}
 		}
 		public QuickMsgTCPIP()
@@ -184,7 +183,7 @@ namespace FenbeTra
 
 			try
 			{
-				Socket1 = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+				hostSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 			}
 			catch (SocketException ex)
 			{
@@ -194,33 +193,33 @@ namespace FenbeTra
 
 			try
 			{
-				Socket1.Connect(sockEP);
+				hostSocket.Connect(sockEP);
 			}
 			catch (SocketException ex)
 			{
 				errorMsg = "ExchangeWithHost: " + ex.Message;
-				Socket1.Close();
+				hostSocket.Close();
 				return false;
 			}
 
 			// Options are set after Connect, so the connect attempt is not bound by sendTimeout.
 			// NoDelay sends the short command at once.
-			Socket1.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.NoDelay, 1);
-			Socket1.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, sendTimeout);
-			Socket1.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, receiveTimeout);
-			Socket1.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.DontFragment, 1);
+			hostSocket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.NoDelay, 1);
+			hostSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, sendTimeout);
+			hostSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, receiveTimeout);
+			hostSocket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.DontFragment, 1);
 
 			// ASCII turns non-ASCII characters into '?'.
 			byte[] byteData = Encoding.ASCII.GetBytes(cmdPacket);
 
 			try
 			{
-				Socket1.Send(byteData);
+				hostSocket.Send(byteData);
 			}
 			catch (SocketException ex)
 			{
 				errorMsg = "ExchangeWithHost: " + ex.Message;
-				Socket1.Close();
+				hostSocket.Close();
 				return false;
 			}
 
@@ -235,12 +234,12 @@ namespace FenbeTra
 				timeoutTimer.TimeOutMS = Convert.ToUInt32(receiveTimeout);
 				while ((!rcvDone) && (!timeoutTimer.Expired))
 				{
-					if (Socket1.Available > 0)
+					if (hostSocket.Available > 0)
 					{
 						// Limits each read to the space left, so receiveData never overflows. When
 						// it fills, rcvDone stops the loop before room can reach 0.
 						int room = Math.Min(rcv_data_buffer.Length, receiveData.Length - bytesReceived);
-						bytesRead = Socket1.Receive(rcv_data_buffer, 0, room, SocketFlags.None);
+						bytesRead = hostSocket.Receive(rcv_data_buffer, 0, room, SocketFlags.None);
 						for (int i = 0; i < bytesRead; i++)
 						{
 							receiveData[bytesReceived + i] = rcv_data_buffer[i];
@@ -272,14 +271,13 @@ namespace FenbeTra
 			catch (SocketException ex)
 			{
 				errorMsg = "ExchangeWithHost: " + ex.Message;
-				Socket1.Close();
+				hostSocket.Close();
 				return false;
 			}
-			Socket1.Close();
+			hostSocket.Close();
 			rcvPacket = Encoding.ASCII.GetString(receiveData);
-			// rcv_str_buffer is never written, so it holds only '\0'. This strips the zero padding
-			// left by Array.Clear from the decoded 10 KB buffer.
-			rcvPacket = rcvPacket.TrimEnd(rcv_str_buffer);
+			// Strips the zero padding left by Array.Clear from the decoded 10 KB buffer.
+			rcvPacket = rcvPacket.TrimEnd('\0');
 			return true;
 		}
 		public bool ExchangeWithHost(byte[] cmdPacket, ref byte[] rcvPacket)
@@ -309,7 +307,7 @@ namespace FenbeTra
 
 			try
 			{
-				Socket1 = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+				hostSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 			}
 			catch (SocketException ex)
 			{
@@ -319,28 +317,28 @@ namespace FenbeTra
 
 			try
 			{
-				Socket1.Connect(sockEP);
+				hostSocket.Connect(sockEP);
 			}
 			catch (SocketException ex)
 			{
 				errorMsg = "ExchangeWithHost: " + ex.Message;
-				Socket1.Close();
+				hostSocket.Close();
 				return false;
 			}
 
-			Socket1.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.NoDelay, 1);
-			Socket1.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, sendTimeout);
-			Socket1.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, receiveTimeout);
-			Socket1.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.DontFragment, 1);
+			hostSocket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.NoDelay, 1);
+			hostSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, sendTimeout);
+			hostSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, receiveTimeout);
+			hostSocket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.DontFragment, 1);
 
 			try
 			{
-				int n1 = Socket1.Send(cmdPacket);
+				hostSocket.Send(cmdPacket);
 			}
 			catch (SocketException ex)
 			{
 				errorMsg = "ExchangeWithHost: " + ex.Message;
-				Socket1.Close();
+				hostSocket.Close();
 				return false;
 			}
 
@@ -353,10 +351,10 @@ namespace FenbeTra
 				timeoutTimer.TimeOutMS = Convert.ToUInt32(receiveTimeout);
 				while (!rcvDone && !timeoutTimer.Expired)
 				{
-					if (Socket1.Available > 0)
+					if (hostSocket.Available > 0)
 					{
 						int room = Math.Min(rcv_data_buffer.Length, receiveData.Length - bytesReceived);
-						bytesRead = Socket1.Receive(rcv_data_buffer, 0, room, SocketFlags.None);
+						bytesRead = hostSocket.Receive(rcv_data_buffer, 0, room, SocketFlags.None);
 						for (int i = 0; i < bytesRead; i++)
 						{
 							receiveData[bytesReceived + i] = rcv_data_buffer[i];
@@ -384,10 +382,10 @@ namespace FenbeTra
 			catch (SocketException ex)
 			{
 				errorMsg = "ExchangeWithHost: " + ex.Message;
-				Socket1.Close();
+				hostSocket.Close();
 				return false;
 			}
-			Socket1.Close();
+			hostSocket.Close();
 			// The whole 10 KB buffer is copied, cut short or leaving the tail of rcvPacket
 			// untouched, to fit the caller's length. The received byte count is not returned, so
 			// trailing zeros look the same as data.
