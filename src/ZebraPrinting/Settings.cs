@@ -17,14 +17,10 @@ namespace ZebraPrinting
             this.txtImagePath.Text = Program.Settings.GetImagePath();
             this.txtMachinePath.Text = Program.Settings.GetMachinePath();
             this.txtTemplatePath.Text = Program.Settings.GetTemplatePath();
-            TextBox textBox = this.txtPrinterPort;
             // A stored value above int.MaxValue shows here as a negative number, which Save refuses.
-            int num = (int)Program.Settings.GetPrinterPort();
-            textBox.Text = num.ToString();
+            this.txtPrinterPort.Text = ((int)Program.Settings.GetPrinterPort()).ToString();
             this.txtPrinterIP.Text = Program.Settings.GetPrinterIP();
-            TextBox textBox2 = this.txtTimeout;
-            num = (int)Program.Settings.GetTimeout();
-            textBox2.Text = num.ToString();
+            this.txtTimeout.Text = ((int)Program.Settings.GetTimeout()).ToString();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
