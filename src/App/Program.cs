@@ -25,21 +25,21 @@ namespace App
 			if (Directory.Exists(@"C:\IEHS\"))
 				return;
 
-			var ConfigObject = false;
+			var useBuiltInDefaults = false;
 			// Index 0 holds the executable path, so the first user argument is at index 1; only
 			// "config", in any case, selects built-in defaults.
 			if (args != null && args.Length > 1)
-				ConfigObject = args[1].ToLower() == "config";
+				useBuiltInDefaults = args[1].ToLower() == "config";
 
 			// DPI awareness must be set before any window is created.
-			if (!ConfigObject)
-				Format.SetProcessDpiAwareness(Format.ProcessDpiAwareness.Process_System_DPI_Aware);
+			if (!useBuiltInDefaults)
+				NativeMethods.SetProcessDpiAwareness(NativeMethods.ProcessDpiAwareness.Process_System_DPI_Aware);
 
 			if (!DesignMode())
 			{
 				Application.EnableVisualStyles();
 				Application.SetCompatibleTextRenderingDefault(false);
-				Application.Run(new ZebraPrintingForm(!ConfigObject ? new ConfigurationSelection().LoadFormElements() :
+				Application.Run(new ZebraPrintingForm(!useBuiltInDefaults ? new ConfigurationSelection().LoadFormElements() :
                      new string[] { "Medical Record Tag Program", "Programmed by Sam Carter", "135", "50", "135", "" }));
 			}
         }

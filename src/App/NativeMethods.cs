@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace App
 {
-    internal static class Format
+    internal static class NativeMethods
     {
         internal enum ProcessDpiAwareness
         {
